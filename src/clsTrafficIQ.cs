@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Data;
-using SchoolNet.iQBNet.DataController;
+using RallaVel.iQBNet.DataController;
 
 namespace IQ_GT_Library
 {
