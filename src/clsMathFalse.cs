@@ -21,7 +21,7 @@ namespace IQ_GT_Library
         /// SPS06 reads this table in order starting at a random index, so the order of the entries
         /// is the sequence that the answer has to follow.
         /// </summary>
-        int[] Alphabet = {3,4,7,9,2,0,1,10,5,6,8};
+        int[] Alphabet = {3,7,4,9,2,0,1,10,5,6,8};
         public clsMathFalse()
         {
  
@@ -1913,6 +1913,9 @@ namespace IQ_GT_Library
                 case "FOR10":
                     hint = "Trị tuyệt đối hơn kém nhau 1 đơn vị.";
                 break;
+                case "FOR11":
+                    hint = "Có tổng số chia hết cho 10.";
+                break;
                 case "FOR12":
                     hint = "Chia hết.";
                 break;
@@ -3042,8 +3045,8 @@ namespace IQ_GT_Library
         {
             int k = 2;
             ArrayList ds = new ArrayList();
-            // A prime remainder above k is recorded in one step instead of being divided down.
-            while (n > k)
+            // A prime remainder, k or above, is recorded in one step instead of being divided down.
+            while (n >= k)
             {
                 if (IsPrime(n))
                 {
@@ -3081,7 +3084,7 @@ namespace IQ_GT_Library
         {
             int k = 2;
             ArrayList ds = new ArrayList();
-            while (n > k)
+            while (n >= k)
             {
                 if (IsPrime(n))
                 {
@@ -3368,10 +3371,10 @@ namespace IQ_GT_Library
 
             for (int i = 0; i < numDigits; i++)
             {
-                int so = Alphabet[vtAlphabet];
-                vtAlphabet++;
                 if (vtAlphabet > 10)
                     return ds;
+                int so = Alphabet[vtAlphabet];
+                vtAlphabet++;
                 ds.Add(so);
             }
             return ds;
