@@ -561,8 +561,8 @@ namespace IQ_GT_Library
                                 }
                             }
                         }
-                        // This check runs only when the list is not empty. So a first sign with a
-                        // blank description is still accepted.
+                        // A blank description is left out even when the list is still empty.
+                        if (dtBienGT.Rows[i]["Description"].ToString().Trim() == "") check = false;
                         for (int k = 0; k < objBienGTList.Length; k++)
                         {
                             if (objBienGTList[k].Description.Equals(dtBienGT.Rows[i]["Description"]) || dtBienGT.Rows[i]["Description"] == null || dtBienGT.Rows[i]["Description"].ToString().Trim() == "")
@@ -602,6 +602,7 @@ namespace IQ_GT_Library
                         // names keep every matching sign.
                         if (FuntionName == "ND001" || FuntionName == "ND004" || FuntionName == "ND003" || FuntionName == "ND006")
                         {
+                            if (dtBienGT.Rows[i]["Description"].ToString().Trim() == "") check = false;
                             for (int l = 0; l < objBienGTList.Length; l++)
                             {
                                 if (objBienGTList[l].Description.Equals(dtBienGT.Rows[i]["Description"]) || dtBienGT.Rows[i]["Description"] == null || dtBienGT.Rows[i]["Description"].ToString().Trim() == "")
@@ -643,6 +644,7 @@ namespace IQ_GT_Library
                         }
                         if (FuntionName == "ND001" || FuntionName == "ND004" || FuntionName == "ND003" || FuntionName == "ND006")
                         {
+                            if (dtBienGT.Rows[i]["Description"].ToString().Trim() == "") check = false;
                             for (int j = 0; j < objGrGT.Length; j++)
                             {
                                 if (objGrGT[j].Description.Equals(dtBienGT.Rows[i]["Description"]) || dtBienGT.Rows[i]["Description"] == null || dtBienGT.Rows[i]["Description"].ToString().Trim() == "")
