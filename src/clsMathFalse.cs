@@ -2132,29 +2132,33 @@ namespace IQ_GT_Library
         #endregion
         #region TAO MANG CHI BAO GOM SO DUONG
         /// <summary>
-        /// Returns numdigits values from 1..99. Repeats are possible.
+        /// Returns numdigits distinct values from 1..99.
         /// </summary>
         public ArrayList FLS07(int numdigits)
         {
             ArrayList ds = new ArrayList();
-            for (int i = 0; i < numdigits; i++)
+            while (ds.Count < numdigits)
             {
-                ds.Add(numRandom.Next(1, 100));
+                int a = numRandom.Next(1, 100);
+                if (KT(ds, a))
+                    ds.Add(a);
             }
             return ds;
         }
         #endregion
         #region TAO MANG CHI BAO GOM SO AM
         /// <summary>
-        /// Returns numdigits values from -100 to -2. The upper bound of Next is exclusive, so -1
-        /// never appears. Repeats are possible.
+        /// Returns numdigits distinct values from -100 to -2. The upper bound of Next is exclusive,
+        /// so -1 never appears.
         /// </summary>
         public ArrayList FLS08(int numdigits)
         {
             ArrayList ds = new ArrayList();
-            for (int i = 0; i < numdigits; i++)
+            while (ds.Count < numdigits)
             {
-                ds.Add(numRandom.Next(-100, -1));
+                int a = numRandom.Next(-100, -1);
+                if (KT(ds, a))
+                    ds.Add(a);
             }
             return ds;
         }
