@@ -317,10 +317,9 @@ namespace IQ_GT_Library
           // tạo mảng name auestion
           if (gt.Length == 1)
           {
-              string tg = gt[0];
               // A single search serves all slots. getIQName removes each pick from listThem, so a
               // word cannot appear twice in the question.
-              getObjIQNameListIf(true, name, false, ref tg, ref listThem, "");
+              getObjIQNameListIf(true, name, false, ref gt[0], ref listThem, "");
               for (int i = 0; i < tblIQNameQues.Length; i++)
               {
                   tblIQNameQues[i] = getIQName(ref listThem);
@@ -398,6 +397,7 @@ namespace IQ_GT_Library
                           {
                               listThem[temp] = listThem[temp + 1];
                           }
+                          Array.Resize<ObjIQName>(ref listThem, listThem.Length - 1);
                           break;
                       }
 
@@ -1007,19 +1007,19 @@ namespace IQ_GT_Library
       {
           // Every AS wrapper only fixes the columns and codes passed to AS00. See AnswerAS for the
           // meaning of the last argument.
-          AS00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 1, 0, 0, 0, 1);
+          AS00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 1, 1, 0, 0, 1);
       }
       public void BuildPersonAnswerSet(ref clsIQName.ObjIQName[] tblIQName, ref clsIQName.ObjIQName[] tblIQAnswer, ref string DapAnDung)
       {
-          AS00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 2, 0, 0, 0, 1);
+          AS00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 2, 2, 0, 0, 1);
       }
       public void BuildPlantAnimalAnswerSet(ref clsIQName.ObjIQName[] tblIQName, ref clsIQName.ObjIQName[] tblIQAnswer, ref string DapAnDung)
       {
-          AS00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 3, 0, 0, 0, 1);
+          AS00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 3, 3, 0, 0, 1);
       }
       public void BuildObjectAnswerSet(ref clsIQName.ObjIQName[] tblIQName, ref clsIQName.ObjIQName[] tblIQAnswer, ref string DapAnDung)
       {
-          AS00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 4, 0, 0, 0, 1);
+          AS00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 4, 4, 0, 0, 1);
       }
       public void BuildBeastAnswerSet(ref clsIQName.ObjIQName[] tblIQName, ref clsIQName.ObjIQName[] tblIQAnswer, ref string DapAnDung)
       {
@@ -1347,19 +1347,19 @@ namespace IQ_GT_Library
       {
           // Every AN wrapper only fixes the columns and codes passed to AN00. See AnswerAS for the
           // meaning of the last argument.
-          AN00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 1, 0, 0, 0, 1);
+          AN00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 1, 1, 0, 0, 1);
       }
       public void BuildPersonOddOneOut(ref clsIQName.ObjIQName[] tblIQName, ref clsIQName.ObjIQName[] tblIQAnswer, ref string DapAnDung)
       {
-          AN00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 2, 0, 0, 0, 1);
+          AN00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 2, 2, 0, 0, 1);
       }
       public void BuildPlantAnimalOddOneOut(ref clsIQName.ObjIQName[] tblIQName, ref clsIQName.ObjIQName[] tblIQAnswer, ref string DapAnDung)
       {
-          AN00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 3, 0, 0, 0, 1);
+          AN00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 3, 3, 0, 0, 1);
       }
       public void BuildObjectOddOneOut(ref clsIQName.ObjIQName[] tblIQName, ref clsIQName.ObjIQName[] tblIQAnswer, ref string DapAnDung)
       {
-          AN00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 4, 0, 0, 0, 1);
+          AN00(ref tblIQName, ref tblIQAnswer, ref DapAnDung, "F1", "F7", 1, 4, 4, 0, 0, 1);
       }
       public void BuildBeastOddOneOut(ref clsIQName.ObjIQName[] tblIQName, ref clsIQName.ObjIQName[] tblIQAnswer, ref string DapAnDung)
       {
