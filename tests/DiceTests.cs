@@ -53,30 +53,31 @@ namespace IQ_GT_Library.Tests
 				Assert.Equal("Bạn chọn sai rồi!!!", dice.CheckAnswer(shown[0].filename, shown[1].filename, shown[2].filename, wrong.filename));
 		}
 
-		[Fact]
-		public void DiceSeqShowsARisingRunAndFlagsItsFourthDie()
+		private void AssertRunsOnEveryFace(bool rising)
 		{
 			for (int k = 1; k <= 7; k++)
 			{
 				byte lever = 0;
 				ClsDiceIQ.Dice[] shown = null, options = null;
-				dice.DiceSeq(k, ref lever, ref shown, ref options);
+				if (rising)
+					dice.DiceSeq(k, ref lever, ref shown, ref options);
+				else
+					dice.DiceSeq2(k, ref lever, ref shown, ref options);
 				Assert.Equal(Level(k), lever);
-				AssertRun(true, shown, options, k);
+				AssertRun(rising, shown, options, k);
 			}
+		}
+
+		[Fact]
+		public void DiceSeqShowsARisingRunAndFlagsItsFourthDie()
+		{
+			AssertRunsOnEveryFace(true);
 		}
 
 		[Fact]
 		public void DiceSeq2ShowsAFallingRunAndFlagsItsFourthDie()
 		{
-			for (int k = 1; k <= 7; k++)
-			{
-				byte lever = 0;
-				ClsDiceIQ.Dice[] shown = null, options = null;
-				dice.DiceSeq2(k, ref lever, ref shown, ref options);
-				Assert.Equal(Level(k), lever);
-				AssertRun(false, shown, options, k);
-			}
+			AssertRunsOnEveryFace(false);
 		}
 
 		[Fact]
