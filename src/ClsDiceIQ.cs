@@ -297,8 +297,7 @@ namespace IQ_GT_Library
 			int indexPTDiff = 0;
 			int caseSelect = 0;//vị trí bắt đầu để tăng sự lộn xộn
 			// Builds groups until CheckSk accepts one. caseSelect is never reset inside this loop,
-			// so each retry starts one rule further on, and after case 5 every later call takes
-			// the fallback path.
+			// so each retry starts one rule further on, and after case 5 it wraps back to case 1.
 			do
 			{
 				//lấy danh sách các cone có số SK1 nào đó
@@ -308,7 +307,7 @@ namespace IQ_GT_Library
 				{
 					// Stepping the case before each call means the first attempt uses rule 1 (+1
 					// from the group value).
-					caseSelect = caseSelect + 1;
+					caseSelect = caseSelect % 5 + 1;
 
 					//lấy SK1 khác
 					itemSKDiff = getItemSkDif(ItemSK, ref caseSelect);
@@ -881,7 +880,7 @@ namespace IQ_GT_Library
         {
 			string s = "";
 			string zdapan = "";
-			string zxkdalam = "";
+			string zxkdalam = "s" + k;
 			switch (k)
 			{
 				case 1:
@@ -1010,7 +1009,7 @@ namespace IQ_GT_Library
         {
 			string s = "";
 			string zdapan = "";
-			string zxkdalam = "";
+			string zxkdalam = "s" + k;
 			switch (k)
 			{
 				case 1:

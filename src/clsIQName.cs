@@ -463,7 +463,7 @@ namespace IQ_GT_Library
               }
               else
               {
-                  for (int i = strAlpha.Length - 1; i >= index; i--)
+                  for (int i = strAlpha.Length - 1; i >= index && i >= 0; i--)
                       strAlphaSub += strAlpha[i];
               }
           }

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace IQ_GT_Library.Tests
@@ -37,6 +39,30 @@ namespace IQ_GT_Library.Tests
 				Assert.NotEqual(values[0], Face(odd, k));
 				Assert.Equal(group.Length, group.Select(d => d.filename).Distinct().Count());
 			}
+		}
+
+		[Fact]
+		public async Task DiceGrEndsWhenTheGroupHoldsTheTopValueAfterManyRetries()
+		{
+			// Twelve dice with s1 = 8 (e0..e11), each with a 1 on one other face, so any group of them
+			// leaves a second answer and DiceGr retries; ten with s1 = 9 (n0..n9), the top value, pass.
+			string sql = "delete from tbDiceIQ;";
+			for (int j = 0; j < 22; j++)
+				sql += "insert into tbDiceIQ values ('" + (j < 12 ? "e" + j : "n" + (j - 12)) + ".png', " + (j < 12 ? 8 : 9)
+					+ string.Concat(Enumerable.Range(0, 6).Select(f => j < 12 && j % 6 == f ? ", 1" : ", 0")) + ");";
+			ClsDiceIQ top = new ClsDiceIQ(TestDb.Open(sql));
+			Task run = Task.Run(() =>
+			{
+				for (int i = 0; i < 30; i++)
+				{
+					byte lever = 0;
+					ClsDiceIQ.Dice[] group = top.DiceGr(1, ref lever);
+					Assert.StartsWith("e", Assert.Single(group, d => d.Diffirences).filename);
+					Assert.All(group.Where(d => !d.Diffirences), d => Assert.StartsWith("n", d.filename));
+				}
+			});
+			Assert.Same(run, await Task.WhenAny(run, Task.Delay(TimeSpan.FromSeconds(20))));
+			await run;
 		}
 
 		private void AssertRun(bool rising, ClsDiceIQ.Dice[] shown, ClsDiceIQ.Dice[] options, int k)
@@ -104,11 +130,11 @@ namespace IQ_GT_Library.Tests
 				ClsDiceIQ.Dice[] shown = null, options = null;
 				dice.DiceSeq101(ref lever, ref shown, ref options);
 				string answer = options.Single(d => d.Diffirences).filename;
-				string[] wrong = dice.GetDapAn(answer, "", shown[0].filename, shown[1].filename, shown[2].filename).Split('-');
+				string[] wrong = dice.GetDapAn(answer, "s1", shown[0].filename, shown[1].filename, shown[2].filename).Split('-');
 				Assert.Equal(3, wrong.Distinct().Count());
 				foreach (string w in wrong)
 				{
-					Assert.DoesNotContain(0, faces[w]);
+					Assert.DoesNotContain(faces[answer][0], faces[w]);
 					Assert.Equal("Bạn chọn sai rồi!!!", dice.CheckAnswer(shown[0].filename, shown[1].filename, shown[2].filename, w));
 				}
 			}

@@ -72,6 +72,20 @@ namespace IQ_GT_Library.Tests
 		}
 
 		[Fact]
+		public void MonotonicSeriesTakesAFirstLetterOutsideTheAlphabet()
+		{
+			// The words of Đ written with the look-alike Ð (U+00D0), which strAlpha does not hold.
+			clsIQName eth = new clsIQName(TestDb.Open("update tbNameIQ set F2 = 'Ð' where F2 = 'Đ';"));
+			for (int run = 0; run < 600; run++)
+			{
+				Word[] question = null, answers = null;
+				string letter = "";
+				eth.BuildMonotonicSeriesSet(ref question, ref answers, ref letter);
+				Assert.Equal(question[question.Length - 1].Names, answers["ABCD".IndexOf(letter)].Names);
+			}
+		}
+
+		[Fact]
 		public void OddOneOutPointsAtTheOneWordThatDiffers()
 		{
 			var builders = new (Builder build, string column)[]
