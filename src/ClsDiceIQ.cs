@@ -684,7 +684,7 @@ namespace IQ_GT_Library
 			i = 0;
 			while ((i != DiceTable.Length))
 			{
-				if (((DiceTable[i].filename.ToString().Trim() == name) == true))
+				if (((DiceTable[i].filename.Trim() == name) == true))
 				{
 					zi = GetS(i, sk);
 					break;
@@ -942,7 +942,7 @@ namespace IQ_GT_Library
 			{
 				Array2[i] = new Dice();
 				Array2[i].filename = temp1[i];
-				if ((temp1[i].ToString().Trim().Equals(temp[3].ToString().Trim())))
+				if ((temp1[i].Trim().Equals(temp[3].Trim())))
 					Array2[i].Diffirences = true;
 				else
 					Array2[i].Diffirences = false;
@@ -1070,7 +1070,7 @@ namespace IQ_GT_Library
 			{
 				Array2[i] = new Dice();
 				Array2[i].filename = temp1[i];
-				if (temp1[i].ToString().Trim().Equals(temp[3].ToString().Trim()))
+				if (temp1[i].Trim().Equals(temp[3].Trim()))
 					Array2[i].Diffirences = true;
 				else
 					Array2[i].Diffirences = false;

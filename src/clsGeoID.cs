@@ -91,17 +91,17 @@ namespace IQ_GT_Library
 
         public ObjIQName GeoLine()
         {
-            return Geo((Byte)1);
+            return Geo(1);
         }
 
         public ObjIQName GeoCircle()
         {
-            return Geo((Byte)2);
+            return Geo(2);
         }
 
         public ObjIQName GeoQuestion()
         {
-            return Geo((Byte)3);
+            return Geo(3);
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace IQ_GT_Library
 
                     // Next(n) returns 0..n-1. There must be at least one line row, because with
                     // none Next(0) gives 0 and indexing the empty array throws.
-                    pSavenumber = (Int32)numRandom.Next(tblIQNameLine.Length);
+                    pSavenumber = numRandom.Next(tblIQNameLine.Length);
                     // ObjIQName is a struct, so this is a copy. Setting the prompt below never
                     // changes the stored table entry.
                     pObjIQName = tblIQNameLine[pSavenumber];
@@ -127,7 +127,7 @@ namespace IQ_GT_Library
                 case 2: //Loại 2 - vòng tròn
 
                     // There must be at least one circle row, for the same reason as the line case.
-                    pSavenumber = (Int32)numRandom.Next(tblIQNameCircle.Length);
+                    pSavenumber = numRandom.Next(tblIQNameCircle.Length);
                     pObjIQName = tblIQNameCircle[pSavenumber];
                     pObjIQName.NoiDungCauHoi = "Bạn hãy quan sát các vòng tròn A,B,C,D xem vòng tròn nào chính là vòng tròn có ký hiệu ???";
                     break;
@@ -135,7 +135,7 @@ namespace IQ_GT_Library
 
                     // The pick is drawn from all rows, so each kind comes up in proportion to its
                     // row count. For example, 3 lines and 1 circle give a line 3 times in 4.
-                    pSavenumber = (Int32)numRandom.Next(tblIQNameQuestion.Length);
+                    pSavenumber = numRandom.Next(tblIQNameQuestion.Length);
                     pObjIQName = tblIQNameQuestion[pSavenumber];
                     // The prompt follows the drawn row's own Type, with the same non-1 rule the
                     // constructor uses.

@@ -454,7 +454,7 @@ namespace IQ_GT_Library
           {
               // IndexOf returns -1 if F2 is not in strAlpha. In that case the ascending branch
               // adds nothing, and the descending branch adds the whole alphabet.
-              int index = strAlpha.IndexOf(tblIQNameQues[tblIQNameQues.Length - 2].F2.ToString());
+              int index = strAlpha.IndexOf(tblIQNameQues[tblIQNameQues.Length - 2].F2);
 
               if (DesAes == 0)
               {
@@ -493,7 +493,7 @@ namespace IQ_GT_Library
                   { check = true; break; }
               }
               if (!check)
-              { Array.Resize<object>(ref ds, ds.Length + 1); ds[ds.Length - 1] = (object)dt.Rows[i][name]; }
+              { Array.Resize<object>(ref ds, ds.Length + 1); ds[ds.Length - 1] = dt.Rows[i][name]; }
 
           }
           // sap xep chon
@@ -795,9 +795,9 @@ namespace IQ_GT_Library
                   // Builds a row object the same way ConvertDatarowToObject does.
                   clsIQName.ObjIQName name = new clsIQName.ObjIQName { 
                       ID =  Convert.ToInt32( dt.Rows[i]["ID"].ToString()),
-                      Names = Convert.ToString( dt.Rows[i]["Names"].ToString()),
+                      Names = dt.Rows[i]["Names"].ToString(),
 		               F1 = Convert.ToByte(dt.Rows[i]["F1"].ToString()),
-                      F2 = Convert.ToString(dt.Rows[i]["F2"].ToString()),
+                      F2 = dt.Rows[i]["F2"].ToString(),
                       F3 = Convert.ToByte(dt.Rows[i]["F3"].ToString()),
                       F4 = Convert.ToByte(dt.Rows[i]["F4"].ToString()),
                       F7 = Convert.ToByte(dt.Rows[i]["F7"].ToString()),
@@ -820,7 +820,7 @@ namespace IQ_GT_Library
                       F24 = Convert.ToByte(dt.Rows[i]["F24"].ToString()),
                       F25 = Convert.ToByte(dt.Rows[i]["F25"].ToString()),
                       F26 = Convert.ToByte(dt.Rows[i]["F26"].ToString()),
-                      Comments = Convert.ToString(dt.Rows[i]["Comments"].ToString())
+                      Comments = dt.Rows[i]["Comments"].ToString()
                   };
 
                   Array.Resize<clsIQName.ObjIQName>(ref names, names.Length + 1);
@@ -1225,9 +1225,9 @@ namespace IQ_GT_Library
           // Builds a row object from dt.Rows[i]. It throws if a column is not a byte-sized number.
           clsIQName.ObjIQName name = new clsIQName.ObjIQName{
               ID =  Convert.ToInt32( dt.Rows[i]["ID"].ToString()),
-              Names = Convert.ToString( dt.Rows[i]["Names"].ToString()),
+              Names = dt.Rows[i]["Names"].ToString(),
               F1 = Convert.ToByte(dt.Rows[i]["F1"].ToString()),
-              F2 = Convert.ToString(dt.Rows[i]["F2"].ToString()),
+              F2 = dt.Rows[i]["F2"].ToString(),
               F3 = Convert.ToByte(dt.Rows[i]["F3"].ToString()),
               F4 = Convert.ToByte(dt.Rows[i]["F4"].ToString()),
               F7 = Convert.ToByte(dt.Rows[i]["F7"].ToString()),
@@ -1250,7 +1250,7 @@ namespace IQ_GT_Library
               F24 = Convert.ToByte(dt.Rows[i]["F24"].ToString()),
               F25 = Convert.ToByte(dt.Rows[i]["F25"].ToString()),
               F26 = Convert.ToByte(dt.Rows[i]["F26"].ToString()),
-              Comments = Convert.ToString(dt.Rows[i]["Comments"].ToString())
+              Comments = dt.Rows[i]["Comments"].ToString()
           };
           return name;
       }
@@ -1339,7 +1339,7 @@ namespace IQ_GT_Library
           // The letter is found by name after the shuffle, using the same case-insensitive
           // comparison as the check above.
           for (int i = 0; i < tblIQName.Length; i++) 
-          { if (tblIQName[i].Names.Trim().ToLower().Equals(temp.Names.ToString().Trim().ToLower())) { DapAnDung = dapan[i].ToString(); } }
+          { if (tblIQName[i].Names.Trim().ToLower().Equals(temp.Names.Trim().ToLower())) { DapAnDung = dapan[i].ToString(); } }
           tblNameAnswer = null;
       }
 

@@ -2567,7 +2567,7 @@ namespace IQ_GT_Library
         /// <returns></returns>
         public bool IsPerfectSquare(int number)
         {
-            double baBinh = Math.Pow(Math.Round(Math.Sqrt((double) number)), 2);
+            double baBinh = Math.Pow(Math.Round(Math.Sqrt(number)), 2);
             if (baBinh == number)
                 return true;
             return false;

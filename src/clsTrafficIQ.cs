@@ -509,7 +509,7 @@ namespace IQ_GT_Library
                 k = ij;
                 for (int i = 0; i < this.BienGT.Length; i++)
                 {
-                    if ((BienGT[i].Image != null && BienGT[i].Image.ToString().Equals(this.tblBienGT[ij].Image.ToString())) || byte.Parse(BienGT[i].Group.ToString()) == byte.Parse(this.tblBienGT[ij].Group.ToString()))
+                    if ((BienGT[i].Image != null && BienGT[i].Image.Equals(this.tblBienGT[ij].Image)) || BienGT[i].Group == this.tblBienGT[ij].Group)
                     {
                         check = true;
                         break;
