@@ -165,11 +165,11 @@ namespace IQ_GT_Library
             {
                 // Squares are skipped before the duplicate check, so only non-squares count
                 // towards numdigits.
-                int soPT = numRandom.Next(2, 100);
-                if (!IsPerfectSquare(soPT))
+                int numRan = numRandom.Next(2, 100);
+                if (!IsPerfectSquare(numRan))
                 {
-                    if (!checkExists(dsPhuTu, soPT))
-                        dsPhuTu.Add(soPT);
+                    if (!checkExists(dsPhuTu, numRan))
+                        dsPhuTu.Add(numRan);
 
                     if (dsPhuTu.Count == numdigits)
                         break;
@@ -275,7 +275,7 @@ namespace IQ_GT_Library
         {
             ArrayList dsPhuTu = new ArrayList();
             // The step size is drawn once and shared by every option in this call.
-            int angcachun = numRandom.Next(1, 3);
+            int khoangCach = numRandom.Next(1, 3);
             int gt, dem;
             // numRan decides how many options should sit below the true value. The actual count
             // can be lower when stepping down would reach zero or below.
@@ -290,7 +290,7 @@ namespace IQ_GT_Library
                     gt = Convert.ToInt32(gtTrue[0]);
                     for (dem = numRan - 1; dem >= 1; dem--)
                     {
-                        gt = gt - angcachun;
+                        gt = gt - khoangCach;
                         // Stepping down stops at the first value of zero or below. Any missing
                         // slots are then filled above the true value by the loop that follows.
                         if (gt <= 0)
@@ -301,20 +301,20 @@ namespace IQ_GT_Library
                     dsPhuTu.Add(gt);
                     while (dsPhuTu.Count < soPT)
                     {
-                        gt = gt + angcachun;
+                        gt = gt + khoangCach;
                         dsPhuTu.Add(gt);
                     }
                     dsPhuTu.Sort();
                     break;
                 case 2:
-                    int batSo;
+                    int gtA;
                     // A coin flip decides, for the whole call, whether the mirrored pair "b,a" may
                     // also be offered.
-                    int gtA = numRandom.Next(0, 2) == 0 ? 1 : 0;
-                    batSo = Convert.ToInt32(gtTrue[0]);
+                    int batSo = numRandom.Next(0, 2) == 0 ? 1 : 0;
+                    gtA = Convert.ToInt32(gtTrue[0]);
                     int gtB = Convert.ToInt32(gtTrue[1]);
                     // The true pair goes in first, so it is always among the options.
-                    dsPhuTu.Add(batSo +","+gtB);
+                    dsPhuTu.Add(gtA +","+gtB);
 
                     while (true)
                     {
@@ -325,9 +325,9 @@ namespace IQ_GT_Library
                         bool batCongA = numRandom.Next(0, 3) == 1 ? true : false;
                         bool batCongB = numRandom.Next(0, 3) == 1 ? true : false;
 
-                        batSo = batCongA ? batSo + angcachun : batSo - angcachun;
-                        gtB = batCongB ? gtB + angcachun : gtB - angcachun;
-                        str = batSo + "," + gtB;
+                        gtA = batCongA ? gtA + khoangCach : gtA - khoangCach;
+                        gtB = batCongB ? gtB + khoangCach : gtB - khoangCach;
+                        str = gtA + "," + gtB;
 
                         // A repeated pair string is not added, and the loop simply draws again.
                         if (!checkExists(dsPhuTu, str))
@@ -336,9 +336,9 @@ namespace IQ_GT_Library
                             // The mirrored pair is only added while there is still room below four
                             // options. The list can therefore never grow past four.
                             if (dsPhuTu.Count < 4)
-                                if (gtA.Equals(1) && !checkExists(dsPhuTu, gtB + "," + batSo))
+                                if (batSo.Equals(1) && !checkExists(dsPhuTu, gtB + "," + gtA))
                                 {
-                                    dsPhuTu.Add(gtB + "," + batSo);
+                                    dsPhuTu.Add(gtB + "," + gtA);
                                 }
                             if (dsPhuTu.Count >= 4)
                                 break;
@@ -1272,13 +1272,13 @@ namespace IQ_GT_Library
         private ArrayList NextOneTwoNUnit(int gtTrue, int soPT)
         {
             ArrayList dsPhuTu = new ArrayList();
-            int angcachun = numRandom.Next(1, 3);
+            int khoangCach = numRandom.Next(1, 3);
             int gt = gtTrue;
 
             int numRan = numRandom.Next(1, soPT + 1);
             for (int dem = numRan - 1; dem >= 1; dem--)
             {
-                gt = gt - angcachun;
+                gt = gt - khoangCach;
                 if (gt <= 0)
                     break;
                 dsPhuTu.Add(gt);
@@ -1287,7 +1287,7 @@ namespace IQ_GT_Library
             dsPhuTu.Add(gt);
             while (dsPhuTu.Count < soPT)
             {
-                gt = gt + angcachun;
+                gt = gt + khoangCach;
                 dsPhuTu.Add(gt);
             }
             dsPhuTu.Sort();
@@ -1301,7 +1301,7 @@ namespace IQ_GT_Library
         public ArrayList getMathFalseII(ArrayList MathTrue, int Sopt, string strFuntionName, ref string strGoiY)
         {
             ArrayList dsMa_False = new ArrayList();
-            int angcachun;
+            int kieu;
             int gttA = Convert.ToInt32(MathTrue[1]);
             bool batlan = numRandom.Next(0, 2) == 0 ? true : false;
 
@@ -1316,10 +1316,9 @@ namespace IQ_GT_Library
                 case "FOR08":
                 case "FOR09":
                     // There is a 1 in 2 choice between a step run around the answer and answers
-                    // taken from freshly generated pairs of the same rule. The label names the
-                    // random draw, not a step size.
-                    angcachun = numRandom.Next(1, 3);
-                    switch (angcachun)
+                    // taken from freshly generated pairs of the same rule.
+                    kieu = numRandom.Next(1, 3);
+                    switch (kieu)
                     {
                         case 1:
                             dsMa_False = NextOneTwoNUnit(gttA, Sopt);
