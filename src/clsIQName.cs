@@ -345,7 +345,7 @@ namespace IQ_GT_Library
      /// <summary>
      /// xáo trộn vị trí các phần tử đồng thời
      /// </summary>
-     private void islandList(ref ObjIQName[] list)
+     private void shuffleList(ref ObjIQName[] list)
       {
           // Performs list.Length swaps of two distinct random positions. The list needs at least 2
           // elements: with exactly 1, the inner loop can never find a second index.
@@ -424,7 +424,7 @@ namespace IQ_GT_Library
           }
           // The correct word is located by Names after the shuffle. If two entries share a name,
           // the letter of the last one wins.
-          islandList(ref tblIQNameAnswer);
+          shuffleList(ref tblIQNameAnswer);
           for (int i = 0; i < tblIQNameAnswer.Length; i++)
           {
               if (tblIQNameAnswer[i].Names == TrueAnswer.Names)

@@ -222,12 +222,12 @@ namespace IQ_GT_Library
 
         }
         //-----------------trao doi bien GT--------------------
-        private void islandList_BienGT(ref ObjTraffic[] list)
+        private void shuffleList_BienGT(ref ObjTraffic[] list)
         {
             // Makes list.Length swaps of two distinct random positions. The inner loop needs at
             // least two elements. With one element it never ends.
             int m, n;
-            int lyNumber = 0;
+            int count = 0;
             do
             {
                 m = numRandom.Next(0, list.Length);
@@ -238,9 +238,9 @@ namespace IQ_GT_Library
                 ObjTraffic strTemp = list[m];
                 list[m] = list[n];
                 list[n] = strTemp;
-                lyNumber = lyNumber + 1;
+                count = count + 1;
             }
-            while (lyNumber < list.Length);
+            while (count < list.Length);
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace IQ_GT_Library
             // The ID is saved before shuffling because the shuffle moves the entry. It is matched
             // again below to find the answer slot.
             short tempID = tbaliBienGT.ID;
-            islandList_BienGT(ref objTbali);
+            shuffleList_BienGT(ref objTbali);
 
             for (int k = 0; k < objTbali.Length; k++)
             {
@@ -391,10 +391,10 @@ namespace IQ_GT_Library
             }
         }
         //---------------trao doi nhóm-------------------------
-        private void islandList_Group(ref GroupTraffic[] list)
+        private void shuffleList_Group(ref GroupTraffic[] list)
         {
             int m, n;
-            int lyNumber = 0;
+            int count = 0;
             do
             {
                 m = numRandom.Next(0, list.Length);
@@ -405,9 +405,9 @@ namespace IQ_GT_Library
                 GroupTraffic strTemp = list[m];
                 list[m] = list[n];
                 list[n] = strTemp;
-                lyNumber = lyNumber + 1;
+                count = count + 1;
             }
-            while (lyNumber < list.Length);
+            while (count < list.Length);
         }
         /// <summary>
         /// Picks a random sign and offers four groups, with its own group among them. AnswerTrue is
@@ -426,7 +426,7 @@ namespace IQ_GT_Library
             objTbali[0] = grGT;
             Byte tempGr = objBienGT.Group;
             getGrTrafficList(grGT.Type, ref objTbali);
-            islandList_Group(ref objTbali);
+            shuffleList_Group(ref objTbali);
             for (int k = 0; k < objTbali.Length; k++)
             {
                 if (objTbali[k].ID == tempGr)
