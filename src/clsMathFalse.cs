@@ -387,10 +387,8 @@ namespace IQ_GT_Library
         /// </summary>
         public ArrayList getAnswerFalse(ArrayList dsTrue, int quesType, ref int[] vtDA, string strFuntionName, ref string strGoiY)
         {
-            ArrayList dsKetQua = null;
             vtDA = getArrVtDA(quesType, dsTrue);
-            dsKetQua = getMathFalseI(dsTrue, vtDA, 4, quesType, strFuntionName, ref strGoiY);
-            return dsKetQua;
+            return getMathFalseI(dsTrue, vtDA, 4, quesType, strFuntionName, ref strGoiY);
         }
 
         /// <summary>
@@ -1964,8 +1962,7 @@ namespace IQ_GT_Library
         /// </summary>
         private int Function_FLS01(int n)
         {
-            int N2 = numRandom.Next(n + 1, n + 10);
-            return N2;
+            return numRandom.Next(n + 1, n + 10);
         }
         /// <summary>
         /// tạo dãy tăng dần
@@ -1990,8 +1987,7 @@ namespace IQ_GT_Library
         {
             // Returns a value from N-10 to N-1, so each step strictly falls. Results can go below
             // zero for small N.
-            int n2 = numRandom.Next(N - 10, N);
-            return n2;
+            return numRandom.Next(N - 10, N);
         }
         /// <summary>
         /// Returns numdigits values that start at numStar and fall by 1..10 at each step. The first
@@ -2030,13 +2026,12 @@ namespace IQ_GT_Library
         /// <returns></returns>
         private bool KT(ArrayList AL, int number)
         {
-            bool kt = true;
             for (int i = 0; i < AL.Count; i++)
             {
                 if (int.Parse(AL[i].ToString().Trim()) == number)
                     return false ;
             }
-            return kt;
+            return true;
         }
         /// <summary>
         /// Returns numdigits distinct even numbers from 2..98. There are 49 candidates, so
@@ -2087,8 +2082,7 @@ namespace IQ_GT_Library
         #region cấp số cộng
         private int Funtion_FLS05(int N, int d)
         {
-            int n2 = N + d;
-            return n2;
+            return N + d;
         }
         /// <summary>
         /// Arithmetic sequence starting at numStar with a common difference from 1..99. Example:
@@ -2109,8 +2103,7 @@ namespace IQ_GT_Library
         #region cấp số nhân
         private int Funtion_FLS06(int N, int d)
         {
-            int n2 = N * d;
-            return n2;
+            return N * d;
         }
         /// <summary>
         /// Geometric sequence starting at 1 with a ratio from 1..5. A ratio of 1 gives all ones.
@@ -2566,8 +2559,7 @@ namespace IQ_GT_Library
         /// <returns></returns>
         public bool IsPerfectSquare(int number)
         {
-            double baBinh = Math.Pow(Math.Round(Math.Sqrt(number)), 2);
-            if (baBinh == number)
+            if (Math.Pow(Math.Round(Math.Sqrt(number)), 2) == number)
                 return true;
             return false;
         }
@@ -2896,8 +2888,6 @@ namespace IQ_GT_Library
         /// <returns></returns>
         public bool MakePrinme(int number)
         {
-            bool kt = true;
-
             if (number == 0 || number == 1)
                 return false;
 
@@ -2908,7 +2898,7 @@ namespace IQ_GT_Library
                     return false;
                 }
             }
-            return kt;
+            return true;
         }
         /// <summary>
         /// Keeps the first numdigits primes at or above numStar. Example: start 10 gives 11, 13,
@@ -2938,7 +2928,6 @@ namespace IQ_GT_Library
         /// </summary>
         public bool MakeCom(int number)
         {
-            bool kt = false;
             if (number < 2)
                 return false;
             for (int i = 2; i <= Math.Sqrt(number); i++)
@@ -2948,7 +2937,7 @@ namespace IQ_GT_Library
                     return true;
                 }
             }
-            return kt;
+            return false;
         }
         /// <summary>
         /// Keeps the first numdigits composite numbers at or above numStar. Example: start 7 gives
@@ -3199,8 +3188,7 @@ namespace IQ_GT_Library
         private int Make07(int n)
         {
             // A start value from n..99, where n is the requested length.
-            int gt = numRandom.Next(n, 100);
-            return gt;
+            return numRandom.Next(n, 100);
         }
         /// <summary>
         /// Alternates two interleaved runs: N rising by 1 and M falling by 1. Example: N 20, M 50,
@@ -3228,8 +3216,7 @@ namespace IQ_GT_Library
         #region dãy dạng Ni,Mi,Qi,Pi,i=1,2
         private int Make08(int N)
         {
-            int gt = numRandom.Next(N, 100);
-            return gt;
+            return numRandom.Next(N, 100);
         }
         /// <summary>
         /// Four interleaved runs: N and M rise by 1, Q and P fall by 1. Example: 10, 20, 30, 40,
