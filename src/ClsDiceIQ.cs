@@ -39,8 +39,7 @@ namespace IQ_GT_Library
 		//Lấy bảng các quân sắt và sắp xếp chúng theo số chấm tăng dần
 		private Dice[] GetTable1(int k)//lấy bảng theo SK
 		{
-			System.Data.DataTable Table = new System.Data.DataTable();
-			Table = g_cnniqbDB.mInfoCollection.GetAsDataTable("select * from tbDiceIQ");
+			System.Data.DataTable Table = g_cnniqbDB.mInfoCollection.GetAsDataTable("select * from tbDiceIQ");
 			Dice[] TableSK1 = new Dice[Table.Rows.Count];
 			for (int i = 0; i < Table.Rows.Count; i++)
 			{
@@ -443,7 +442,6 @@ namespace IQ_GT_Library
 		/// </summary>
 		private byte GetS(int index, string name)
 		{
-			byte outts = 0;
 			switch (name.ToLower())
 			{
 				case "s1":
@@ -461,7 +459,7 @@ namespace IQ_GT_Library
 				case "s7":
 					return DiceTable[index].s7;
 			}
-			return outts;
+			return 0;
 		}
 
 		/// <summary>
@@ -735,54 +733,40 @@ namespace IQ_GT_Library
 
 		private string SK1()
 		{
-			string outts = "";
 			// Upper bounds differ by face so that start+3 stays within the values present. For
 			// example Next(0,7) allows starts 0 to 6, so runs end at 3 to 9.
 			int ZSK = numberRandom.Next(0, 7);
-			outts = Getname(ZSK, "S1");
-			return outts;
+			return Getname(ZSK, "S1");
 		}
 		private string SK2()
 		{
-			string outts = "";
 			int ZSK = numberRandom.Next(0, 7);
-			outts = Getname(ZSK, "S2");
-			return outts;
+			return Getname(ZSK, "S2");
 		}
 		private string SK3()
 		{
-			string outts = "";
 			int ZSK = numberRandom.Next(0, 7);
-			outts = Getname(ZSK, "S3");
-			return outts;
+			return Getname(ZSK, "S3");
 		}
 		private string SK4()
 		{
-			string outts = "";
 			int ZSK = numberRandom.Next(0, 6);
-			outts = Getname(ZSK, "S4");
-			return outts;
+			return Getname(ZSK, "S4");
 		}
 		private string SK5()
 		{
-			string outts = "";
 			int ZSK = numberRandom.Next(0, 4);
-			outts = Getname(ZSK, "S5");
-			return outts;
+			return Getname(ZSK, "S5");
 		}
 		private string SK6()
 		{
-			string outts = "";
 			int ZSK = numberRandom.Next(0, 4);
-			outts = Getname(ZSK, "S6");
-			return outts;
+			return Getname(ZSK, "S6");
 		}
 		private string SK7()
 		{
-			string outts = "";
 			int ZSK = numberRandom.Next(0, 4);
-			outts = Getname(ZSK, "S7");
-			return outts;
+			return Getname(ZSK, "S7");
 		}
 		/// <summary>
 		/// Returns a copy of the array without position i, so the array is one shorter.
