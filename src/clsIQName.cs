@@ -197,13 +197,11 @@ namespace IQ_GT_Library
           g_cnniqbDB = g_cnniqbDB1;
           dt = g_cnniqbDB.mInfoCollection.GetAsDataTable("select * from tbNameIQ");
           tblIQNameAll = new ObjIQName[dt.Rows.Count];
-          ObjIQName ins;
           int rows = 0;
           // Rows are copied in table order, so tblIQNameAll[i] matches dt.Rows[i].
           foreach (DataRow dr in dt.Rows)
           {
-              ins = ConvertDatarowToObject(dr);
-              tblIQNameAll[rows] = ins;
+              tblIQNameAll[rows] = ConvertDatarowToObject(dr);
               rows++;
           }
       }
@@ -212,8 +210,7 @@ namespace IQ_GT_Library
       {
           // Convert.ToByte throws if a column holds DBNull or a value outside 0..255. Every F
           // column except F2 must therefore be filled with a small number.
-          ObjIQName ins = new ObjIQName { ID = Convert.ToInt32(dr["ID"]), Names = Convert.ToString(dr["Names"]), F1 = Convert.ToByte(dr["F1"]), F2 = Convert.ToString(dr["F2"]), F3 = Convert.ToByte(dr["F3"]), F4 = Convert.ToByte(dr["F4"]), F7 = Convert.ToByte(dr["F7"]), F8 = Convert.ToByte(dr["F8"]), F9 = Convert.ToByte(dr["F9"]), F10 = Convert.ToByte(dr["F10"]), F11 = Convert.ToByte(dr["F11"]), F12 = Convert.ToByte(dr["F12"]), F13 = Convert.ToByte(dr["F13"]), F14 = Convert.ToByte(dr["F14"]), F15 = Convert.ToByte(dr["F15"]), F16 = Convert.ToByte(dr["F16"]), F17 = Convert.ToByte(dr["F17"]), F18 = Convert.ToByte(dr["F18"]), F19 = Convert.ToByte(dr["F19"]), F20 = Convert.ToByte(dr["F20"]), F21 = Convert.ToByte(dr["F21"]), F22 = Convert.ToByte(dr["F22"]), F23 = Convert.ToByte(dr["F23"]), F24 = Convert.ToByte(dr["F24"]), F25 = Convert.ToByte(dr["F25"]), F26 = Convert.ToByte(dr["F26"]), Comments = Convert.ToString(dr["Comments"]) };
-          return ins;
+          return new ObjIQName { ID = Convert.ToInt32(dr["ID"]), Names = Convert.ToString(dr["Names"]), F1 = Convert.ToByte(dr["F1"]), F2 = Convert.ToString(dr["F2"]), F3 = Convert.ToByte(dr["F3"]), F4 = Convert.ToByte(dr["F4"]), F7 = Convert.ToByte(dr["F7"]), F8 = Convert.ToByte(dr["F8"]), F9 = Convert.ToByte(dr["F9"]), F10 = Convert.ToByte(dr["F10"]), F11 = Convert.ToByte(dr["F11"]), F12 = Convert.ToByte(dr["F12"]), F13 = Convert.ToByte(dr["F13"]), F14 = Convert.ToByte(dr["F14"]), F15 = Convert.ToByte(dr["F15"]), F16 = Convert.ToByte(dr["F16"]), F17 = Convert.ToByte(dr["F17"]), F18 = Convert.ToByte(dr["F18"]), F19 = Convert.ToByte(dr["F19"]), F20 = Convert.ToByte(dr["F20"]), F21 = Convert.ToByte(dr["F21"]), F22 = Convert.ToByte(dr["F22"]), F23 = Convert.ToByte(dr["F23"]), F24 = Convert.ToByte(dr["F24"]), F25 = Convert.ToByte(dr["F25"]), F26 = Convert.ToByte(dr["F26"]), Comments = Convert.ToString(dr["Comments"]) };
       }
       #endregion
 
@@ -238,7 +235,7 @@ namespace IQ_GT_Library
      private ObjIQName getIQName(ref ObjIQName[] listIQName)
       {
           int vt;
-          ObjIQName insN = new ObjIQName();
+          ObjIQName insN;
           // Draws without replacement. The chosen element is removed and the caller's array
           // shrinks by one through the ref parameter. The list must not be empty, or the indexing
           // throws.
@@ -262,7 +259,6 @@ namespace IQ_GT_Library
           // field differs from gt, and if strAlphaSub is set, only rows whose value also occurs
           // inside strAlphaSub. The list is sized for the full table and trimmed to the match
           // count afterwards.
-          ObjIQName ins = new ObjIQName();
           int rows;
           while (true)
           {
@@ -274,20 +270,19 @@ namespace IQ_GT_Library
                   {
                       if (name != "" && dr[name].ToString() == gt)
                       {
-                          ins = ConvertDatarowToObject(dr);
-                          listIQName[rows] = ins;
+                          listIQName[rows] = ConvertDatarowToObject(dr);
                           rows++;
                       }
                   }
                   else
                   {
                       if (strAlphaSub == "")
-                      { if (name != "" && dr[name].ToString() != gt) { ins = ConvertDatarowToObject(dr); listIQName[rows] = ins; rows++; } }
+                      { if (name != "" && dr[name].ToString() != gt) { listIQName[rows] = ConvertDatarowToObject(dr); rows++; } }
                       else
                       {
                           // Contains is a substring test, so a value matches if it appears
                           // anywhere in strAlphaSub, not only as a single letter.
-                          if (name != "" && dr[name].ToString() != gt && strAlphaSub.Contains(dr[name].ToString())) { ins = ConvertDatarowToObject(dr); listIQName[rows] = ins; rows++; }
+                          if (name != "" && dr[name].ToString() != gt && strAlphaSub.Contains(dr[name].ToString())) { listIQName[rows] = ConvertDatarowToObject(dr); rows++; }
                       }
                   }
 
@@ -1223,7 +1218,7 @@ namespace IQ_GT_Library
      private clsIQName.ObjIQName Name(int i)
       {
           // Builds a row object from dt.Rows[i]. It throws if a column is not a byte-sized number.
-          clsIQName.ObjIQName name = new clsIQName.ObjIQName{
+          return new clsIQName.ObjIQName{
               ID =  Convert.ToInt32( dt.Rows[i]["ID"].ToString()),
               Names = dt.Rows[i]["Names"].ToString(),
               F1 = Convert.ToByte(dt.Rows[i]["F1"].ToString()),
@@ -1252,7 +1247,6 @@ namespace IQ_GT_Library
               F26 = Convert.ToByte(dt.Rows[i]["F26"].ToString()),
               Comments = dt.Rows[i]["Comments"].ToString()
           };
-          return name;
       }
      /// <summary>
       /// hàm đảo đáp án
