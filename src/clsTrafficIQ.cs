@@ -137,8 +137,6 @@ namespace IQ_GT_Library
         /// </summary>
         private ObjTraffic getBienGTofType(int IDType, out String NameType)
         {
-            ObjTraffic objBienGt = new ObjTraffic();
-
             NameType = "";
             foreach (TypeTraffic t in this.tblType)
             {
@@ -150,23 +148,18 @@ namespace IQ_GT_Library
             // This replaces any filter an earlier call left on the shared default view.
             dv.RowFilter = "Type = " + IDType;
             int ij = numRandom.Next(0, dv.Count);
-            DataRow drow = dv[ij].Row;
-            objBienGt = convertDatarowToObjTraffic(drow);
-            return objBienGt;
+            return convertDatarowToObjTraffic(dv[ij].Row);
         }
         /// <summary>
         /// Same as the overload above, without looking up the type name.
         /// </summary>
         private ObjTraffic getBienGTofType(int IDType)
         {
-            ObjTraffic objBienGt = new ObjTraffic();
             DataView dv = dtBienGT.DefaultView;
             dv.Sort = "ID";
             dv.RowFilter = "Type = " + IDType;
             int ij = numRandom.Next(0, dv.Count);
-            DataRow drow = dv[ij].Row;
-            objBienGt = convertDatarowToObjTraffic(drow);
-            return objBienGt;
+            return convertDatarowToObjTraffic(dv[ij].Row);
         }
         /// <summary>
         /// Builds four signs, each of a different type, and picks the correct slot up front.
@@ -192,10 +185,8 @@ namespace IQ_GT_Library
                 if (!(b.Contains(ij.ToString())))
                 {
                     b = b + ij;
-                    ObjTraffic tempBienGT;
                     String NameTypeTemp;
-                    tempBienGT = getBienGTofType(ij, out NameTypeTemp);
-                    objTbali[i] = tempBienGT;
+                    objTbali[i] = getBienGTofType(ij, out NameTypeTemp);
                     // Only the name for the answer slot is kept. The other three type names are
                     // thrown away.
                     if (i == AnswerTrue)
@@ -327,7 +318,6 @@ namespace IQ_GT_Library
         private void getGrTrafficList(Byte TypeGroup, ref GroupTraffic[] GrTempList)
         {
             System.Collections.ArrayList objLstAlready = new System.Collections.ArrayList();
-            GroupTraffic grTemp = new GroupTraffic();
             int ij = 0;
             objLstAlready.Add(GrTempList[0].ID);
             DataView dv = dtGroup.DefaultView;
@@ -346,8 +336,7 @@ namespace IQ_GT_Library
                     if (!(exists(dv[ij].Row["ID"], objLstAlready)))
                     {
                         objLstAlready.Add(dv[ij].Row["ID"]);
-                        grTemp = convertDatarowToGroupTraffic(dv[ij].Row);
-                        GrTempList[index] = grTemp;
+                        GrTempList[index] = convertDatarowToGroupTraffic(dv[ij].Row);
                         index++;
                         if (index >= GrTempList.Length)
                             break;
@@ -363,8 +352,7 @@ namespace IQ_GT_Library
                     // Skips the correct group so it cannot appear twice.
                     if (Convert.ToInt16(drowS["ID"]) != GrTempList[0].ID)
                     {
-                        grTemp = convertDatarowToGroupTraffic(drowS.Row);
-                        GrTempList[index] = grTemp;
+                        GrTempList[index] = convertDatarowToGroupTraffic(drowS.Row);
                         index++;
                     }
                 }
@@ -384,8 +372,7 @@ namespace IQ_GT_Library
                     {
                         // Takes the neighbour's groups in view order, not at random. If the
                         // neighbour has too few groups, this index runs past the view.
-                        grTemp = convertDatarowToGroupTraffic(dv[i - index].Row);
-                        GrTempList[i] = grTemp;
+                        GrTempList[i] = convertDatarowToGroupTraffic(dv[i - index].Row);
                     }
                 }
             }
@@ -420,16 +407,13 @@ namespace IQ_GT_Library
             GroupTraffic[] objTbali = new GroupTraffic[4];
             ij = numRandom.Next(0, this.tblBienGT.Length);
             objBienGT = this.tblBienGT[ij];
-            GroupTraffic grGT;
-            Byte tempGroup = objBienGT.Group;
-            grGT = getGrTraffic(tempGroup);
+            GroupTraffic grGT = getGrTraffic(objBienGT.Group);
             objTbali[0] = grGT;
-            Byte tempGr = objBienGT.Group;
             getGrTrafficList(grGT.Type, ref objTbali);
             shuffleList_Group(ref objTbali);
             for (int k = 0; k < objTbali.Length; k++)
             {
-                if (objTbali[k].ID == tempGr)
+                if (objTbali[k].ID == objBienGT.Group)
                 {
                     AnswerTrue = k;
                 }
@@ -528,7 +512,6 @@ namespace IQ_GT_Library
             for(int j = 0; j < 4; j++)
             {
                 int k = RandomGR005();
-                BienGT[j] = new ObjTraffic();
                 BienGT[j] = this.tblBienGT[k];
             }
             return BienGT;
@@ -714,14 +697,12 @@ namespace IQ_GT_Library
             // Needs at least three signs in the chosen group. Nothing retries here, unlike ND00.
             for (int i = 0; i < 3; i++)
             {
-                BienGT[i] = new ObjTraffic();
                 j = numRandom.Next(0, aBienGTList.Length);
                 BienGT[i] = aBienGTList[j];
                 aBienGTList = DeleteTypeGroup(aBienGTList, j);
             }
             // This j is not used afterwards.
             j = numRandom.Next(0, aBienGTList.Length);
-            BienGT[3] = new ObjTraffic();
             BienGT[3] = this.tblBienGT[RandomGR005()];
             BienGT[3].ID = 0;
             return BienGT;
@@ -757,7 +738,6 @@ namespace IQ_GT_Library
             }
             for (int i = 0; i < 4; i++)
             {
-                BienGT[i] = new ObjTraffic();
                 j = numRandom.Next(0, aBienGTList.Length);
                 BienGT[i] = aBienGTList[j];
                 aBienGTList = DeleteTypeGroup(aBienGTList, j);
@@ -858,7 +838,6 @@ namespace IQ_GT_Library
             }
             for (int i = 0; i < 4; i++)
             {
-                BienGT[i] = new ObjTraffic();
                 int j = numRandom.Next(0, aBienGTList.Length);
                 BienGT[i] = aBienGTList[j];
                 aBienGTList = DeleteTypeGroup(aBienGTList, j);
@@ -912,7 +891,7 @@ namespace IQ_GT_Library
         /// </summary>
         public ObjTraffic PickRandomActionAndAnswer(out int AnswerTrue, out string strHanhDong)
         {
-            ObjTraffic objBienGT = new ObjTraffic();
+            ObjTraffic objBienGT;
             ObjTraffic[] objTbali = getBienGTList();
             string[] a;
             //random câu hỏi
