@@ -1298,7 +1298,7 @@ namespace IQ_GT_Library
               vt = numRandom.Next(0, tblIQNameQues.Length);
               // Gán giá trị tương ứng của mảng IQName ban đầu vào mảng IQName quest
               tblIQName[i] = tblIQNameQues[vt];
-              tblIQName[i].Content = "Trong dãy từ sau, hãy chỉ ra một từ không cùng qui luật với các từ còn lại. " + "\r\n"; ;
+              tblIQName[i].Content = "Trong dãy từ sau, hãy chỉ ra một từ không cùng qui luật với các từ còn lại. " + "\r\n";
               // Xóa đi trường IQname ban đầu 
               tblIQNameQues = deleteName(tblIQNameQues, vt);
           }

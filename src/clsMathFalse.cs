@@ -113,7 +113,7 @@ namespace IQ_GT_Library
             // The array is only copied once all soPT slots are filled, so no unset zero can slip
             // into the result.
             dsNgauNhien.AddRange(dsNgAu);
-            return dsNgauNhien; ;
+            return dsNgauNhien;
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace IQ_GT_Library
             else
                 return null;
             dsNgauNhien.AddRange(dsNgAu);
-            return dsNgauNhien; ;
+            return dsNgauNhien;
         }
 
         /// <summary>
@@ -2255,7 +2255,7 @@ namespace IQ_GT_Library
             do
             {
                 gt = numRandom.Next(1000);
-            } while (gt % 10 != 0); ;
+            } while (gt % 10 != 0);
             return gt;
         }
         public ArrayList FLS12(int numdigits)
@@ -2284,7 +2284,7 @@ namespace IQ_GT_Library
             do
             {
                 gt = numRandom.Next(100);
-            } while (gt % 4 != 0); ;
+            } while (gt % 4 != 0);
             return gt;
         }
         public ArrayList FLS13(int numdigits)
@@ -2313,7 +2313,7 @@ namespace IQ_GT_Library
             do
             {
                 gt = numRandom.Next(100);
-            } while (gt % 5 != 0); ;
+            } while (gt % 5 != 0);
             return gt;
         }
         /// <summary>
@@ -2348,7 +2348,7 @@ namespace IQ_GT_Library
             do
             {
                 gt = numRandom.Next(100);
-            } while ((gt - dif) % 5 != 0); ;
+            } while ((gt - dif) % 5 != 0);
             return gt;
         }
         /// <summary>
