@@ -916,13 +916,13 @@ namespace IQ_GT_Library
 			string[] a = s.Split(';');
 			temp = a[0].Split('-');
 			temp1 = a[1].Split('-');
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < Array1.Length; i++)
 			{
 				Array1[i] = new Dice();
 				Array1[i].filename = temp[i];
 			}
 			dsSucSac = Array1;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < Array2.Length; i++)
 			{
 				Array2[i] = new Dice();
 				Array2[i].filename = temp1[i];
@@ -1044,13 +1044,13 @@ namespace IQ_GT_Library
 			Dice[] Array2 = new Dice[4];
 			temp = s.Split(';')[0].Split('-');
 			temp1 = s.Split(';')[1].Split('-');
-			for (int i = 0; i < 3; i++)
+			for (int i = 0; i < Array1.Length; i++)
 			{
 				Array1[i] = new Dice();
 				Array1[i].filename = temp[i];
 			}
 			dsSucSac = Array1;
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < Array2.Length; i++)
 			{
 				Array2[i] = new Dice();
 				Array2[i].filename = temp1[i];

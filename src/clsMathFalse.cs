@@ -3361,7 +3361,7 @@ namespace IQ_GT_Library
 
             for (int i = 0; i < numDigits; i++)
             {
-                if (vtAlphabet > 10)
+                if (vtAlphabet >= Alphabet.Length)
                     return ds;
                 int so = Alphabet[vtAlphabet];
                 vtAlphabet++;

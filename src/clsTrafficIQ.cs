@@ -174,7 +174,7 @@ namespace IQ_GT_Library
             String b = "";
             NameType = "";
             objTbali = new ObjTraffic[4];
-            AnswerTrue = numRandom.Next(0, 4);
+            AnswerTrue = numRandom.Next(0, objTbali.Length);
             do
             {
                 // Next's upper bound is exclusive, so this draws 1..tblType.Length. That assumes
@@ -192,7 +192,7 @@ namespace IQ_GT_Library
                     if (i == AnswerTrue)
                         NameType = NameTypeTemp;
                     i++;
-                    if (i >= 4)
+                    if (i >= objTbali.Length)
                         break;
                 }
             }
@@ -509,7 +509,7 @@ namespace IQ_GT_Library
         public ObjTraffic[] PickDistinctRandomObjs()
         {
             BienGT = new ObjTraffic[4];
-            for(int j = 0; j < 4; j++)
+            for(int j = 0; j < BienGT.Length; j++)
             {
                 int k = RandomGR005();
                 BienGT[j] = this.tblBienGT[k];
@@ -736,7 +736,7 @@ namespace IQ_GT_Library
                     aBienGTList = TypeGroup(0, Type, ND, FuntionName);
                 } while (aBienGTList.Length < 4);
             }
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < BienGT.Length; i++)
             {
                 j = numRandom.Next(0, aBienGTList.Length);
                 BienGT[i] = aBienGTList[j];
@@ -836,7 +836,7 @@ namespace IQ_GT_Library
             {
                 aBienGTList = GetGroup(0, Action);
             }
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < BienGT.Length; i++)
             {
                 int j = numRandom.Next(0, aBienGTList.Length);
                 BienGT[i] = aBienGTList[j];
